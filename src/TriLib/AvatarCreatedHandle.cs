@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace TriLib
+{
+	/// <summary>
+	/// Receives the created avatar together with the animator that uses it.
+	/// </summary>
+	public delegate void AvatarCreatedHandle(Avatar avatar, Animator animator);
+}
