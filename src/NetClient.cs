@@ -45,6 +45,12 @@ public class NetClient : MonoBehaviour
 
         hostId = NetworkTransport.AddHost(topology, 0);
         connectionId = NetworkTransport.Connect(hostId, server_ip, PORT, 0, out error);
+        if (error != (byte)NetworkError.Ok)
+        {
+            Debug.Log($"Cannot connect on {server_ip}: {(NetworkError)error}");
+            debug_text.text = "connection failed";
+            return;
+        }
         Debug.Log($"Attempting to connect on {server_ip}...");
         isStarted = true;
 

@@ -38,7 +38,9 @@ public class ImageExportTests
 		var action = New<Save_RTT_PNG>();
 		action.output_equirect = RenderedCamera().targetTexture;
 		action.filename = Path.GetTempFileName();
+		int alive = Texture.alive;
 		Fsm.Run(action, new GameObject());
+		Assert.Equal(alive, Texture.alive);
 		var image = ImageResult.FromMemory(File.ReadAllBytes(action.filename.Value), ColorComponents.RedGreenBlueAlpha);
 		Assert.Equal((4, 2), (image.Width, image.Height));
 		Assert.Equal(Enumerable.Repeat(new byte[] { 255, 128, 64, 255 }, 8).SelectMany(p => p), image.Data);
@@ -68,7 +70,9 @@ public class ImageExportTests
 	{
 		var action = New<Save_RTT_EXR>();
 		(action.output_equirect, action.filename, action.compression) = (RenderedCamera().targetTexture, Path.GetTempFileName(), compression);
+		int alive = Texture.alive;
 		Fsm.Run(action, new GameObject());
+		Assert.Equal(alive, Texture.alive);
 		var (header, line, data) = ReadExr(File.ReadAllBytes(action.filename.Value));
 
 		Assert.Equal("ABGR", string.Concat(Enumerable.Range(0, 4).Select(i => (char)header["channels"][i * 18])));
@@ -105,7 +109,9 @@ public class ImageExportTests
 		{
 			var action = New<Save_EXR>();
 			(action._cameraWithRendTexture, action.filename, action.compression) = (RenderedCamera(), "sky.exr", compression);
+			int alive = Texture.alive;
 			Fsm.Run(action, new GameObject());
+			Assert.Equal(alive, Texture.alive);
 			byte[] file = File.ReadAllBytes(Path.Combine(temp, "Desktop", "sky.exr"));
 			Assert.Equal(compression ? 3 : 0, ReadExr(file).header["compression"][0]);
 			if (!compression)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using HutongGames.PlayMaker;
 using HutongGames.PlayMaker.Actions;
@@ -59,6 +60,28 @@ public class ToolActionTests
 		action.InputStringNumber = "2.5";
 		Run(action);
 		Assert.Equal(2.5f, action.OutputFloatNumber.Value);
+	}
+
+	[Theory]
+	[InlineData("2.5", 2.5f)]
+	[InlineData("0,5", 0.5f)]
+	[InlineData("", 7f)]
+	public void StringToFloatReadsADotOnACommaMachineAndFinishesOnBadText(string text, float result)
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("it-IT");
+		try
+		{
+			var action = New<StringToFloat>();
+			(action.InputStringNumber, action.OutputFloatNumber) = (text, 7f);
+			Run(action);
+			Assert.True(action.Finished);
+			Assert.Equal(result, action.OutputFloatNumber.Value);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

@@ -12,6 +12,16 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 		}
+
+		/// <summary>Frees what the object holds in the engine's native memory.</summary>
+		public static void Destroy(Object obj)
+		{
+			obj.Release();
+		}
+
+		internal virtual void Release()
+		{
+		}
 	}
 
 	public class Component : Object

@@ -74,6 +74,9 @@ namespace UnityEngine
 		/// <summary>RGBA floats, row by row from the bottom row up.</summary>
 		internal float[] pixels;
 
+		/// <summary>How many textures hold native memory: made and not yet destroyed.</summary>
+		internal static int alive;
+
 		public int width { get; }
 
 		public int height { get; }
@@ -83,6 +86,16 @@ namespace UnityEngine
 			this.width = width;
 			this.height = height;
 			pixels = new float[width * height * 4];
+			alive++;
+		}
+
+		internal override void Release()
+		{
+			if (pixels != null)
+			{
+				pixels = null;
+				alive--;
+			}
 		}
 	}
 

@@ -19,7 +19,7 @@ namespace B83.Win32
 
 		public nint lParam;
 
-		public ushort time;
+		public uint time;
 
 		public POINT pt;
 	}

@@ -42,6 +42,7 @@ namespace HutongGames.PlayMaker.Actions
                 // The file always goes to the user's desktop. The filename should include its own
                 // ".exr" extension, since none is added.
                 File.WriteAllBytes(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "/" + filename.Value, file);
+                UnityEngine.Object.Destroy(image);
 
             }
 
@@ -55,6 +56,7 @@ namespace HutongGames.PlayMaker.Actions
 
                 byte[] file = image.EncodeToEXR(Texture2D.EXRFlags.OutputAsFloat);
                 File.WriteAllBytes(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "/" + filename.Value, file);
+                UnityEngine.Object.Destroy(image);
             }
             Finish();
         }

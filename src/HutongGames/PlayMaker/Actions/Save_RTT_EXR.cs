@@ -38,6 +38,7 @@ namespace HutongGames.PlayMaker.Actions
                 // The filename is used as the full path, relative to the working directory if not
                 // absolute. Any existing file is overwritten.
                 File.WriteAllBytes(filename.Value, file);
+                Object.Destroy(image);
             }
 
             else
@@ -50,6 +51,7 @@ namespace HutongGames.PlayMaker.Actions
 
                 byte[] file = image.EncodeToEXR(Texture2D.EXRFlags.OutputAsFloat);
                 File.WriteAllBytes(filename.Value, file);
+                Object.Destroy(image);
             }
             Finish();
         }

@@ -30,6 +30,7 @@ namespace HutongGames.PlayMaker.Actions
         	byte[] bytes = reAssign.EncodeToPNG ();
 		// Overwrites any existing file at this path without asking.
 		File.WriteAllBytes (filename.Value, bytes);
+		Object.Destroy (reAssign);
 		Finish();
 	}
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 namespace HutongGames.PlayMaker.Actions
@@ -12,8 +13,12 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnEnter()
 		{
-			// float.Parse uses the current culture and throws on null, empty or non-numeric text.
-			OutputFloatNumber.Value = float.Parse(InputStringNumber.Value);
+			// A dot is read as the decimal point on any machine, then the local separator; text that
+			// is neither leaves the output as it was.
+			if (float.TryParse(InputStringNumber.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out float number) || float.TryParse(InputStringNumber.Value, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
+			{
+				OutputFloatNumber.Value = number;
+			}
 			Finish();
 		}
 	}

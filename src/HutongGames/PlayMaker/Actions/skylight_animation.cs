@@ -58,10 +58,9 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnEnter()
 		{
-			// Divides by the slider's range without subtracting minValue, so the factor is 0 to 1
-			// only when minValue is 0; e.g. value 50 on a 0 to 100 slider gives 0.5. A zero range
-			// divides by zero.
-			float time_normalizer = Timeline_Slider.value / (Timeline_Slider.maxValue - Timeline_Slider.minValue);
+			// The slider's place in its range, 0 to 1; e.g. value 50 on a 0 to 100 slider gives 0.5.
+			// A zero range gives 0.
+			float time_normalizer = Mathf.InverseLerp(Timeline_Slider.minValue, Timeline_Slider.maxValue, Timeline_Slider.value);
 			// Mathf.Lerp clamps the factor to 0 to 1, so a value past the range stays at MIN or
 			// MAX.
 			CURRENT_sun_intensity.Value = Mathf.Lerp(MIN_sun_intensity.Value, MAX_sun_intensity.Value, time_normalizer);
