@@ -103,10 +103,10 @@ public class NetClient : MonoBehaviour
     {
         switch (msg.OP)
         {
-            case 0:
+            case NetOP.None:
                 Debug.Log("unespected NetOperationCode");
                 break;
-            case 1:
+            case NetOP.MobilePosition:
                 MobilePosition(cnnId, channelId, recHostID, (Net_MobilePosition)msg);
                 break;
         }
@@ -131,14 +131,14 @@ public class NetClient : MonoBehaviour
 
     public void TESTFUNCTIONMOBILECLIENTPOSITION()
     {
-        Net_MobilePosition of = new Net_MobilePosition();
-        of.Stringa1 = "Camera_pos_X";
-        of.Stringa2 = "Camera_pos_Y";
-        of.Stringa3 = "Camera_pos_Z";
-        of.Int1 = 100;
-        of.Float1 = 10.5f;
+        Net_MobilePosition position = new Net_MobilePosition();
+        position.Stringa1 = "Camera_pos_X";
+        position.Stringa2 = "Camera_pos_Y";
+        position.Stringa3 = "Camera_pos_Z";
+        position.Int1 = 100;
+        position.Float1 = 10.5f;
        
-        SendToServer(of);
+        SendToServer(position);
     }
 
     private sealed class NetMsgBinder : SerializationBinder

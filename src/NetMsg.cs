@@ -6,7 +6,7 @@ public abstract class NetMsg
 {
     public NetMsg()
     {
-        OP = 0;
+        OP = NetOP.None;
     }
     public byte OP { set; get; }
 }

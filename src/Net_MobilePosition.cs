@@ -5,7 +5,7 @@ public class Net_MobilePosition : NetMsg
 {
     public Net_MobilePosition()
     {
-        OP = 1;
+        OP = NetOP.MobilePosition;
     }
     public string Stringa1 { set; get; }
     public string Stringa2 { set; get; }
