@@ -24,13 +24,13 @@ namespace HutongGames.PlayMaker.Actions
         	RenderTexture.active = output_equirect;
         	// A float texture keeps the render texture's range, and EncodeToPNG converts it to 8
         	// bits per channel when writing.
-        	Texture2D reAssign = new Texture2D (output_equirect.width, output_equirect.height, TextureFormat.RGBAFloat, false);
-        	reAssign.ReadPixels (new Rect (0,0,output_equirect.width,output_equirect.height), 0, 0,false);
-        	reAssign.Apply();
-        	byte[] bytes = reAssign.EncodeToPNG ();
+        	Texture2D image = new Texture2D (output_equirect.width, output_equirect.height, TextureFormat.RGBAFloat, false);
+        	image.ReadPixels (new Rect (0,0,output_equirect.width,output_equirect.height), 0, 0,false);
+        	image.Apply();
+        	byte[] bytes = image.EncodeToPNG ();
 		// Overwrites any existing file at this path without asking.
 		File.WriteAllBytes (filename.Value, bytes);
-		Object.Destroy (reAssign);
+		Object.Destroy (image);
 		Finish();
 	}
 }

@@ -37,11 +37,11 @@ namespace HutongGames.PlayMaker.Actions
 				Debug.Log("None Mode enabled");
 				break;
 			case VrMode.Oculus:
-				StartCoroutine(LoadDevice("Oculus", c: true));
+				StartCoroutine(LoadDevice("Oculus", enable: true));
 				Debug.Log("Oculus Mode enabled");
 				break;
 			case VrMode.OpenVr:
-				StartCoroutine(LoadDevice("OpenVr", c: true));
+				StartCoroutine(LoadDevice("OpenVr", enable: true));
 				Debug.Log("OpenVr Mode enabled");
 				break;
 			}
@@ -51,12 +51,12 @@ namespace HutongGames.PlayMaker.Actions
 		/// XR is enabled only one frame after loading, because the device switch takes effect on
 		/// the next frame.
 		/// </summary>
-		private IEnumerator LoadDevice(string newDevice, bool c = false)
+		private IEnumerator LoadDevice(string newDevice, bool enable = false)
 		{
 			XRSettings.LoadDeviceByName(newDevice);
 			yield return null;
 			// Runs after OnEnter has already called Finish, so the state may move on first.
-			XRSettings.enabled = c;
+			XRSettings.enabled = enable;
 		}
 	}
 }
