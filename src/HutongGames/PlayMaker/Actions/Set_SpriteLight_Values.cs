@@ -12,7 +12,7 @@ namespace HutongGames.PlayMaker.Actions
 		public FsmGameObject SpriteLightGO;
 
 		public enum Operation { Intensity, Color, Size, Rotation, Stencil, Light_Intensity, Light_Color, Light_Size, Light_Stencil, Soften};
-		public Set_SpriteLight_Values.Operation update_value;
+		public Operation update_value;
 
 		public FsmFloat intensity;
 		public FsmColor color; //final color rgba

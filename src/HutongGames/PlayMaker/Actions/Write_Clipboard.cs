@@ -16,11 +16,10 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnEnter()
 		{
-			string text = this.text.Value;
 			// A throwaway TextEditor is used only to reach Unity's copy to the system clipboard.
 			TextEditor textEditor = new TextEditor
 			{
-				text = text
+				text = text.Value
 			};
 			// Copy acts on the selection, so all text must be selected first.
 			textEditor.SelectAll();
